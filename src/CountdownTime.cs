@@ -58,7 +58,7 @@ public class CountdownTime : MonoBehaviour
 
 			EzTiming.KillCoroutines(this.GetInstanceID().ToString());
 			this.text.color = this.originColor;
-		});
+		}, this.GetInstanceID().ToString());
 	}
 
 	public void Pause()
