@@ -39,6 +39,9 @@ public class CountdownTime : MonoBehaviour
 
 	public void Launch()
 	{
+		// A countdown still running, or its flash, ends before the new one starts.
+		this.Stop();
+
 		this.seconds = this.initSeconds;
 		this.warning = false;
 
@@ -74,6 +77,9 @@ public class CountdownTime : MonoBehaviour
 	public void Stop()
 	{
 		EzTiming.KillCoroutines(this.GetInstanceID().ToString());
+
+		iTween.Stop(this.gameObject);
+		this.text.color = this.originColor;
 	}
 
 	private void Count()

@@ -52,7 +52,7 @@ public class Panel : MonoBehaviour, IPointerDownHandler
 			parent = parentGO.transform;
 		}
 
-		var trans = parent.Find(prefab.name);
+		var trans = prefab != null ? parent.Find(prefab.name) : null;
 
 		if (trans != null)
 		{

@@ -15,6 +15,7 @@ public class Toast : MonoBehaviour
 	private Text text;
 
 	private Vector3 localPosition;
+	private float defaultDuration;
 
 	public static void Show(string message)
 	{
@@ -36,6 +37,7 @@ public class Toast : MonoBehaviour
 		this.text = this.GetComponentInChildren<Text>();
 		// Start position is saved so a recycled toast starts from the same place.
 		this.localPosition = this.transform.localPosition;
+		this.defaultDuration = this.duration;
 	}
 
 	private void _Show(string message)
@@ -48,7 +50,7 @@ public class Toast : MonoBehaviour
 
 	private void _Show(string message, float duration)
 	{
-		// The new duration stays for later shows of this pooled toast.
+		// Hide reads it; Recycle puts the default back for later shows.
 		this.duration = duration;
 
 		_Show(message);
@@ -70,6 +72,7 @@ public class Toast : MonoBehaviour
 	{
 		// Resets position before pooling because MoveBy moved it upward.
 		this.transform.localPosition = this.localPosition;
+		this.duration = this.defaultDuration;
 		this.gameObject.SetActive(false);
 
 		ToastManager.GetInstance().Recycle(this);

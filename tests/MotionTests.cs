@@ -92,6 +92,28 @@ public class MotionTests : SceneTest
 	}
 
 	[Fact]
+	public void TimeCountdownStopAndRelaunchEndTheFlash()
+	{
+		var finished = 0;
+		var countdown = this.Make<CountdownTime>(c => c.initSeconds = 12);
+		var text = countdown.GetComponent<Text>();
+
+		countdown.onFinish.AddListener(() => finished++);
+		Run(3.1f);
+		countdown.Launch();
+		Run(1.1f);
+		Assert.Equal(1f, text.color.g);
+
+		Run(9f);
+		Assert.Equal("00:02", text.text);
+		Assert.Equal(0, finished);
+
+		countdown.Stop();
+		Run(0.5f);
+		Assert.Equal(1f, text.color.g);
+	}
+
+	[Fact]
 	public void TimeCountdownShowsHoursPastAnHourAndStops()
 	{
 		var countdown = this.Make<CountdownTime>(c => c.initSeconds = 3725);
