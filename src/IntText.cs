@@ -36,7 +36,7 @@ public class IntText : MonoBehaviour
 		}
 		else
 		{
-			this.value = Mathf.Lerp(this.value, (float)this.targetValue, Time.deltaTime * this.changeSpeed);
+			this.value = Mathf.Lerp(this.value, this.targetValue, Time.deltaTime * this.changeSpeed);
 		}
 
 		this.text.text = string.Format(this.format, Mathf.RoundToInt(this.value));
