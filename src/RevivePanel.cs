@@ -30,8 +30,7 @@ public class RevivePanel : Panel
 
 		EzAnalytics.LogEvent("Revive", "Succeeded");
 
-		GameController controller = GameController.GetInstance();
-		controller.Revive();
+		GameController.GetInstance().Revive();
 	}
 
 	private void OnVideoCanceled()
