@@ -45,8 +45,6 @@ public class CountdownTime : MonoBehaviour
 		this.seconds = this.initSeconds;
 		this.warning = false;
 
-		this.text.color = originColor;
-
 		UpdateText();
 
 		// Count runs once per second, seconds times; the last action fires onFinish, stops the
@@ -57,10 +55,7 @@ public class CountdownTime : MonoBehaviour
 				this.onFinish.Invoke();
 			}
 
-			iTween.Stop(this.gameObject);
-
-			EzTiming.KillCoroutines(this.GetInstanceID().ToString());
-			this.text.color = this.originColor;
+			this.Stop();
 		}, this.GetInstanceID().ToString());
 	}
 
